@@ -1,0 +1,112 @@
+using ObneNix.Helpers;
+using System;
+using System.Collections.Generic;
+using System.IO.Ports;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace ObneNix
+{
+    public partial class SerialShellForm : MetroFramework.Forms.MetroForm
+    {
+        private readonly SuperSerialPort Indicator;
+
+        public SerialShellForm(SuperSerialPort indicator, bool useDarkMode)
+        {
+            InitializeComponent();
+            this.Theme = MetroStyleManager.Theme = (useDarkMode) ? MetroFramework.MetroThemeStyle.Dark : MetroFramework.MetroThemeStyle.Light;
+            Indicator = indicator;
+            // The shared handler would consume replies meant for this console, so it is detached
+            // here and reattached on closing.
+            indicator.DataReceived -= ComHelpers.port_DataReceived;
+            Indicator.Open();
+            Indicator.NewLine = Indicator.TerminationCharacter;
+            Indicator.WriteLine(Indicator.HelloCommand);
+
+            // Consume all the garbage
+            try
+            {
+                // ToArray forces the lazy reader to run until a read times out, which drains the
+                // reply to the hello command.
+                GetAllLinesFromMeter().ToArray();
+            }
+            catch
+            {
+            }
+        }
+
+        private void SerialShellForm_Load(object sender, EventArgs e)
+        {
+            Text = Indicator.SerialNumber;
+        }
+
+        private void CommandInputTextBox_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            // Only Enter sends the command.
+            if (e.KeyChar != (char)13) return;
+
+            e.Handled = true;
+            ConsoleDisplayTextBox.AppendText("> " + CommandInputTextBox.Text + Environment.NewLine);
+            IEnumerator<string> enumerator = Enumerable.Empty<string>().GetEnumerator();
+            Indicator.WriteLine(CommandInputTextBox.Text);
+            // Input stays locked while the reply is read on the UI thread.
+            CommandInputTextBox.ReadOnly = true;
+
+            try
+            {
+                enumerator = GetAllLinesFromMeter().GetEnumerator();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error: " + ex.Message);
+            }
+
+            // No line before the first timeout means no reply, and leftover input is discarded.
+            if (enumerator.MoveNext())
+            {
+                do
+                {
+                    ConsoleDisplayTextBox.AppendText("< " + enumerator.Current + Environment.NewLine);
+                } while (enumerator.MoveNext());
+            }
+            else
+            {
+                ConsoleDisplayTextBox.AppendText("Timeout or Command not recognized: " + CommandInputTextBox.Text + Environment.NewLine);
+                Indicator.DiscardInBuffer();
+            }
+
+            CommandInputTextBox.ReadOnly = false;
+            CommandInputTextBox.Text = string.Empty;
+        }
+
+        private void SerialShellForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            Indicator.WriteLine(Indicator.GoodbyeCommand);
+            Indicator.DataReceived += ComHelpers.port_DataReceived;
+            Indicator.Close();
+        }
+
+        /// <summary>
+        /// Lazily yields trimmed lines until a read times out, so each read waits up to the port's
+        /// ReadTimeout.
+        /// </summary>
+        private IEnumerable<string> GetAllLinesFromMeter()
+        {
+            while (true)
+            {
+                string line;
+                try
+                {
+                    line = Indicator.ReadLine().Trim('\r', '\n');
+                }
+                catch (TimeoutException)
+                {
+                    break;
+                }
+
+                yield return line;
+            }
+        }
+
+    }
+}
