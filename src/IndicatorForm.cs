@@ -133,7 +133,7 @@ namespace ObneNix
                         // type.
                         indicator.Model ??= IndicatorHelpers.GetIndicatorType(connectedIndicator.Port.IndicatorType);
                         connectedIndicator.Port.Indicator = indicator;
-                        connectedIndicator.Port.LoadCell = indicator.Instrument.Name;
+                        connectedIndicator.Port.LoadCell = indicator.Instrument?.Name;
                     }
                 }
                 else

@@ -2,7 +2,7 @@ using MetroFramework;
 using MetroFramework.Controls;
 using MetroFramework.Forms;
 using ObneNix.Data;
-using ObneNix.Data.Enums;
+using static ObneNix.Data.Enums;
 using ObneNix.Extensions;
 using System;
 using System.Collections.Generic;

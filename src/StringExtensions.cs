@@ -1,4 +1,5 @@
-using ObneNix.Data.Enums;
+using System.Text;
+using static ObneNix.Data.Enums;
 
 namespace ObneNix
 {
@@ -19,5 +20,30 @@ namespace ObneNix
             "ESL 4215" => IndicatorTypes.ESL4215,
             _ => IndicatorTypes.M4215,
         };
+
+        /// <summary>
+        /// Shows control characters as escapes, so "\r\n" reads as \r\n. Null gives null.
+        /// </summary>
+        public static string ToLiteral(this string value)
+        {
+            if (value == null)
+            {
+                return null;
+            }
+
+            var builder = new StringBuilder();
+            foreach (var character in value)
+            {
+                builder.Append(character switch
+                {
+                    '\r' => "\\r",
+                    '\n' => "\\n",
+                    '\t' => "\\t",
+                    _ when char.IsControl(character) => $"\\x{(int)character:X2}",
+                    _ => character.ToString(),
+                });
+            }
+            return builder.ToString();
+        }
     }
 }

@@ -62,7 +62,14 @@ namespace ObneNix.Data
 
             if(HasAccessRightsBeenChecked == false)
             {
-                SetReadWriteFilePermissionsForDirectory(Path.GetDirectoryName(fileName));
+                try
+                {
+                    SetReadWriteFilePermissionsForDirectory(Path.GetDirectoryName(fileName));
+                }
+                catch(PlatformNotSupportedException)
+                {
+                    // Platforms without directory ACLs skip the permission step.
+                }
                 HasAccessRightsBeenChecked = true;
             }
 

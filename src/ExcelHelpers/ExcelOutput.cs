@@ -1,6 +1,6 @@
 using Microsoft.Office.Interop.Excel;
 using ObneNix.Data;
-using ObneNix.Data.Enums;
+using static ObneNix.Data.Enums;
 using ObneNix.Helpers;
 using System;
 using System.Collections.Generic;

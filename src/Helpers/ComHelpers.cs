@@ -1,4 +1,4 @@
-using ObneNix.Data.Enums;
+using static ObneNix.Data.Enums;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

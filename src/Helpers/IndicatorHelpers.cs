@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using ObneNix.Data.Enums;
+using static ObneNix.Data.Enums;
 
 namespace ObneNix.Helpers
 {
@@ -10,7 +10,7 @@ namespace ObneNix.Helpers
     /// These are per-model lookup tables. A null type, or a type with no case, gives null, except
     /// where a case returns an empty string.
     /// </summary>
-    public class IndicatorHelpers
+    public static class IndicatorHelpers
     {
         #region Get Serial
         /// <summary>
@@ -189,7 +189,7 @@ namespace ObneNix.Helpers
             return null;
         }
 
-        public static string GetHelloCommand(IndicatorTypes? type)
+        public static string GetHelloCommand(this IndicatorTypes? type)
         {
             if (type != null)
             {
@@ -221,7 +221,7 @@ namespace ObneNix.Helpers
         /// Null and empty string differ here: DMP40 has "DCL", G501F and C705P return an empty
         /// string, and the other models return null.
         /// </summary>
-        public static string GetGoodbyeCommand(IndicatorTypes? type)
+        public static string GetGoodbyeCommand(this IndicatorTypes? type)
         {
             if (type != null)
             {
@@ -247,7 +247,7 @@ namespace ObneNix.Helpers
             return null;
         }
 
-        public static string GetReadCommand(IndicatorTypes? type)
+        public static string GetReadCommand(this IndicatorTypes? type)
         {
             if (type != null)
             {
@@ -275,7 +275,7 @@ namespace ObneNix.Helpers
             return null;
         }
 
-        public static string GetTareCommand(IndicatorTypes? type)
+        public static string GetTareCommand(this IndicatorTypes? type)
         {
             if (type != null)
             {
@@ -307,7 +307,7 @@ namespace ObneNix.Helpers
         /// The terminator differs per model, with G501F using CR LF. WriteLine and ReadLine use the
         /// port's NewLine, so it has to match the model.
         /// </summary>
-        public static string GetTerminationCharacter(IndicatorTypes? type)
+        public static string GetTerminationCharacter(this IndicatorTypes? type)
         {
             if (type != null)
             {

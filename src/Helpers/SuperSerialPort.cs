@@ -1,5 +1,5 @@
 using ObneNix.Data;
-using ObneNix.Data.Enums;
+using static ObneNix.Data.Enums;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Text.RegularExpressions;
