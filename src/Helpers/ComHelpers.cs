@@ -72,8 +72,9 @@ namespace ObneNix.Helpers
                                 try
                                 {
                                     // Stale input is cleared so the next line read answers this
-                                    // hello.
-                                    port.ReadExisting();
+                                    // hello. Only waiting input is read, since Mono's ReadExisting
+                                    // waits out the timeout when there is none.
+                                    if (port.BytesToRead > 0) port.ReadExisting();
                                     port.WriteLine(port.HelloCommand);
                                 }
                                 catch (TimeoutException)

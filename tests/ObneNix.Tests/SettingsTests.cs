@@ -44,7 +44,7 @@ namespace ObneNix.Tests
             Assert.Equal(9.79M, loaded.GravityCoefficient);
             Assert.Equal(Units.Kilograms, loaded.ToUnits);
             Assert.Equal(0.05M, loaded.DisplayPrecision);
-            Assert.Equal(new[] { IndicatorTypes.DSC, IndicatorTypes.M4215 }, loaded.TypesToSearchFor);
+            Assert.Equal("DSC,M4215", string.Join(",", loaded.TypesToSearchFor));
             Assert.Equal(new[] { 0.5M, 2M }, loaded.Instruments[0].PositiveCoefficients);
             Assert.Equal(Units.Kilonewtons, loaded.Instruments[0].PositiveUnits);
             Assert.Same(loaded.Instruments[0], loaded.Indicators[0].Instrument);
