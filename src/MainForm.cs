@@ -416,14 +416,14 @@ namespace ObneNix
             ReadingTimer.Tick += ReadingTimer_Tick;
 
             var settingsGroupBox = Place(new GroupBox { ForeColor = Color.FromArgb(0, 100, 45) }, this, 23, 60, 550, 190, "Settings");
-            Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, settingsGroupBox, 10, 22, 110, 23, "Units");
-            UnitsComboBox = Place(new MetroComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, settingsGroupBox, 125, 20, 140, 29);
+            Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, settingsGroupBox, 10, 22, 125, 23, "Units");
+            UnitsComboBox = Place(new MetroComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, settingsGroupBox, 140, 20, 125, 29);
             UseMassCheckBox = Place(new MetroCheckBox(), settingsGroupBox, 10, 58, 120, 19, "Use Mass");
             IgnoreUnitsCheckBox = Place(new MetroCheckBox(), settingsGroupBox, 135, 58, 130, 19, "Ignore Units");
-            Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, settingsGroupBox, 10, 90, 110, 23, "Local Gravity");
-            GravityNumericUpDown = Place(new NumericUpDown { DecimalPlaces = 5, Minimum = 0.00001M, Maximum = 100, Increment = 0.001M }, settingsGroupBox, 125, 90, 140, 23);
-            Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, settingsGroupBox, 10, 122, 110, 23, "Display Precision");
-            PrecisionNumericUpDown = Place(new NumericUpDown { DecimalPlaces = 4, Minimum = 0.0001M, Maximum = 1000, Increment = 0.1M }, settingsGroupBox, 125, 122, 140, 23);
+            Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, settingsGroupBox, 10, 90, 125, 23, "Local Gravity");
+            GravityNumericUpDown = Place(new NumericUpDown { DecimalPlaces = 5, Minimum = 0.00001M, Maximum = 100, Increment = 0.001M }, settingsGroupBox, 140, 90, 125, 23);
+            Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, settingsGroupBox, 10, 122, 125, 23, "Display Precision");
+            PrecisionNumericUpDown = Place(new NumericUpDown { DecimalPlaces = 4, Minimum = 0.0001M, Maximum = 1000, Increment = 0.1M }, settingsGroupBox, 140, 122, 125, 23);
             Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, settingsGroupBox, 280, 22, 250, 23, "Indicator Models to Search For");
             ModelsCheckedListBox = Place(new CheckedListBox { CheckOnClick = true }, settingsGroupBox, 280, 48, 250, 130);
 
@@ -437,8 +437,8 @@ namespace ObneNix
             StartStopButton.Click += StartStopButton_Click;
             TareAllButton = Place(new MetroButton(), this, 163, 302, 130, 30, "Tare All");
             TareAllButton.Click += TareAllButton_Click;
-            Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, this, 303, 307, 70, 23, "Force Sum");
-            SumTextBox = Place(new TextBox { ReadOnly = true, TextAlign = HorizontalAlignment.Right, Font = new Font(FontFamily.GenericMonospace, 14F, FontStyle.Bold) }, this, 378, 302, 195, 30, "0");
+            Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, this, 303, 307, 90, 23, "Force Sum");
+            SumTextBox = Place(new TextBox { ReadOnly = true, TextAlign = HorizontalAlignment.Right, Font = new Font(FontFamily.GenericMonospace, 14F, FontStyle.Bold) }, this, 398, 302, 175, 30, "0");
 
             Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, this, 23, 349, 50, 23, "Runs");
             RunsNumericUpDown = Place(new NumericUpDown { Minimum = 1, Maximum = 20, Value = 3 }, this, 78, 347, 60, 23);

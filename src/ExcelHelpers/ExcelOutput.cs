@@ -71,7 +71,7 @@ namespace ObneNix.ExcelHelpers
             Worksheet worksheet = excelApp.GetWorksheet(CALCULATED_SHEET_NAME);
             IEnumerable<string> serialNumbers = input.CapturedPorts.Select(keyValuePair => keyValuePair.Key.Indicator.Instrument.Serial);
             // None is left out because it means "no conversion" in the formulas and has no rate.
-            Units[] units = ((Units[])Enum.GetValues(typeof(Units))).ToTypedArray().Where(unit => unit != Units.None).ToArray();
+            Units[] units = ((Units[])Enum.GetValues(typeof(Units))).ToTypedArray<Units>().Where(unit => unit != Units.None).ToArray();
             // Offsets past the header row, one row per unit and one blank row.
             string unitConversionHeaderCell = CellOffset(calculatedStartingCell, units.Count() + 2);
             // With mass enabled, the gravity block (header, two rows and a blank row) pushes the
