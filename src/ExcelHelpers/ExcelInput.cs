@@ -54,14 +54,9 @@ namespace ObneNix.ExcelHelpers
                 for (int run = 0; run < NumberOfRuns; run++)
                 {
                     var dict = capturedData.ElementAtOrDefault(point)?.ElementAtOrDefault(run);
-                    var ports = dict?.Keys.AsEnumerable();
-                    var hasAny = ports?.Any() == true;
-                    // When this point and run has no readings, the ports already seen are used
-                    // instead, so each of them still gets a null slot.
-                    if (!hasAny)
-                    {
-                        ports = tempCapturedData.Keys.AsEnumerable();
-                    }
+                    // The ports already seen are taken along with this point and run's ports, so
+                    // each of them without a reading here still gets a null slot.
+                    var ports = (dict?.Keys ?? Enumerable.Empty<SuperSerialPort>()).Union(tempCapturedData.Keys).ToList();
 
                     foreach (var port in ports)
                     {
@@ -84,7 +79,7 @@ namespace ObneNix.ExcelHelpers
                             tempCapturedData[port][point].Add(null);
                         }
 
-                        if (hasAny)
+                        if (dict?.ContainsKey(port) == true)
                         {
                             tempCapturedData[port][point][run] = dict[port];
                         }

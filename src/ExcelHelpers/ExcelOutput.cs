@@ -152,6 +152,7 @@ namespace ObneNix.ExcelHelpers
                         if (data == null)
                         {
                             calculations[runIndex][pointIndex].Add(string.Empty);
+                            includeUnits[runIndex][pointIndex].Add(true);
                         }
                         else
                         {
