@@ -26,7 +26,7 @@ namespace ObneNix
     public class MainForm : MetroForm
     {
         private static readonly string[] IndicatorModelNames = { "Syrevia 4215", "Syrevia DSC", "Syrevia HADI", "Syrevia G501F", "Syrevia C705P", "Interface 9840", "HBM DMP40", "ESL 4215" };
-        private const int ReadBoxLeft = 590;
+        private const int ReadBoxLeft = 600;
 
         /// <summary>
         /// Polls the open ports while live reading runs; read boxes stop it during a tare.
@@ -416,16 +416,16 @@ namespace ObneNix
             ReadingTimer.Tick += ReadingTimer_Tick;
 
             var settingsGroupBox = Place(new GroupBox { ForeColor = Color.FromArgb(0, 100, 45) }, this, 23, 60, 550, 190, "Settings");
-            Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, settingsGroupBox, 10, 22, 125, 23, "Units");
-            UnitsComboBox = Place(new MetroComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, settingsGroupBox, 140, 20, 125, 29);
+            Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, settingsGroupBox, 10, 22, 160, 23, "Units");
+            UnitsComboBox = Place(new MetroComboBox(), settingsGroupBox, 170, 20, 100, 29);
             UseMassCheckBox = Place(new MetroCheckBox(), settingsGroupBox, 10, 58, 120, 19, "Use Mass");
-            IgnoreUnitsCheckBox = Place(new MetroCheckBox(), settingsGroupBox, 135, 58, 130, 19, "Ignore Units");
-            Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, settingsGroupBox, 10, 90, 125, 23, "Local Gravity");
-            GravityNumericUpDown = Place(new NumericUpDown { DecimalPlaces = 5, Minimum = 0.00001M, Maximum = 100, Increment = 0.001M }, settingsGroupBox, 140, 90, 125, 23);
-            Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, settingsGroupBox, 10, 122, 125, 23, "Display Precision");
-            PrecisionNumericUpDown = Place(new NumericUpDown { DecimalPlaces = 4, Minimum = 0.0001M, Maximum = 1000, Increment = 0.1M }, settingsGroupBox, 140, 122, 125, 23);
-            Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, settingsGroupBox, 280, 22, 250, 23, "Indicator Models to Search For");
-            ModelsCheckedListBox = Place(new CheckedListBox { CheckOnClick = true }, settingsGroupBox, 280, 48, 250, 130);
+            IgnoreUnitsCheckBox = Place(new MetroCheckBox(), settingsGroupBox, 140, 58, 130, 19, "Ignore Units");
+            Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, settingsGroupBox, 10, 90, 160, 23, "Local Gravity");
+            GravityNumericUpDown = Place(new NumericUpDown { DecimalPlaces = 5, Minimum = 0.00001M, Maximum = 100, Increment = 0.001M }, settingsGroupBox, 170, 90, 100, 23);
+            Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, settingsGroupBox, 10, 122, 160, 23, "Display Precision");
+            PrecisionNumericUpDown = Place(new NumericUpDown { DecimalPlaces = 4, Minimum = 0.0001M, Maximum = 1000, Increment = 0.1M }, settingsGroupBox, 170, 122, 100, 23);
+            Place(new MetroLabel { FontWeight = MetroLabelWeight.Bold }, settingsGroupBox, 285, 22, 255, 23, "Indicator Models to Search For");
+            ModelsCheckedListBox = Place(new CheckedListBox { CheckOnClick = true }, settingsGroupBox, 285, 48, 255, 130);
 
             FindIndicatorsButton = Place(new MetroButton { Highlight = true }, this, 23, 262, 130, 30, "Find Indicators");
             FindIndicatorsButton.Click += FindIndicatorsButton_Click;
@@ -454,7 +454,7 @@ namespace ObneNix
             ControlRemoved += LayoutReadBoxes;
             FormClosing += MainForm_FormClosing;
             AutoScroll = true;
-            ClientSize = new Size(1110, 660);
+            ClientSize = new Size(1240, 700);
             StyleManager = MetroStyleManager;
             Style = MetroColorStyle.Green;
             Text = "ObneNix";

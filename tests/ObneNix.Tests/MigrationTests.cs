@@ -11,6 +11,7 @@ namespace ObneNix.Tests
     /// The legacy SQL Server Compact database (an SQLite file under the SqlServerCe stand-in) moved
     /// into the JSON settings file.
     /// </summary>
+    [Collection("Program")]
     public class MigrationTests : IDisposable
     {
         private readonly string Folder = Path.Combine(Path.GetTempPath(), "ObneNixMigration" + Guid.NewGuid().ToString("N"));

@@ -1,0 +1,187 @@
+using ObneNix.Data;
+using ObneNix.Helpers;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.IO.Ports;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using UglyToad.PdfPig.Core;
+using UglyToad.PdfPig.Fonts.Standard14Fonts;
+using UglyToad.PdfPig.Writer;
+using Xunit;
+using static ObneNix.Data.Enums;
+
+namespace ObneNix.Tests
+{
+    /// <summary>
+    /// Drives the program's windows as their callers open them; needs a display (test.sh runs
+    /// Xvfb). Shares Program's settings with MigrationTests, hence the collection.
+    /// </summary>
+    [Collection("Program")]
+    public class WindowTests : IClassFixture<SimulatorFixture>, IDisposable
+    {
+        private readonly SimulatorFixture sim;
+        private readonly string Folder = Path.Combine(Path.GetTempPath(), "ObneNixWindows" + Guid.NewGuid().ToString("N"));
+        private readonly MHInstrument Cell = new MHInstrument { Name = "Cell A", Serial = "C1", PositiveUnits = Units.Pounds, PositiveCoefficients = new List<decimal> { 0M, 2M }, NegativeCoefficients = new List<decimal>() };
+
+        public WindowTests(SimulatorFixture sim)
+        {
+            this.sim = sim;
+            Program.ProgramDataDirectory = Folder;
+            Program.Instruments = new List<MHInstrument> { Cell };
+            Program.Indicators = new List<MHIndicator>();
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(Folder))
+            {
+                Directory.Delete(Folder, true);
+            }
+        }
+
+        private static object Field(object form, string name) =>
+            form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+
+        private static void Raise(object form, string handler, EventArgs e) =>
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, e });
+
+        [Fact]
+        public void DroppedCertificateBecomesALoadCellAndDeletedCellsLeaveTheirIndicators()
+        {
+            var indicator = new MHIndicator { Serial = "IND1", Instrument = Cell };
+            Program.Indicators.Add(indicator);
+            var builder = new PdfDocumentBuilder();
+            var font = builder.AddStandard14Font(Standard14Font.Helvetica);
+            var page = builder.AddPage(595, 842);
+            var lines = new[] { "Single Run Calibration Certificate", "Report Number: 98765-01-A", "Tension", "Units: kN", "B0: 0.5", "B1: 1.5" };
+            for (int i = 0; i < lines.Length; i++)
+            {
+                page.AddText(lines[i], 12, new PdfPoint(50, 800 - 16 * i), font);
+            }
+            Directory.CreateDirectory(Folder);
+            var pdf = Path.Combine(Folder, "certificate.pdf");
+            File.WriteAllBytes(pdf, builder.Build());
+
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                using (var form = new InstrumentForm(false))
+                {
+                    form.Show();
+                    Raise(form, "DeleteButton_Click", EventArgs.Empty);
+                    var data = new DataObject(DataFormats.FileDrop, new[] { pdf });
+                    Raise(form, "Certificate_DragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                    var import = ((TaskCompletionSource<object>)Field(form, "PDFImportCompletionSource")).Task;
+                    for (int i = 0; i < 500 && !import.IsCompleted; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(10);
+                    }
+                    form.Close();
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+
+            var imported = Assert.Single(Program.Instruments);
+            Assert.Equal(("98765-01-A", "98765"), (imported.Name, imported.Serial));
+            Assert.Equal((Units.None, Units.Kilonewtons), (imported.NegativeUnits, imported.PositiveUnits));
+            Assert.Empty(imported.NegativeCoefficients);
+            Assert.Equal(new[] { 0.5M, 1.5M }, imported.PositiveCoefficients);
+            Assert.Null(indicator.Instrument);
+        }
+
+        [Fact]
+        public void PickingALoadCellLinksTheIndicatorAndSavesOnClose()
+        {
+            var port = new SuperSerialPort("ttyNone") { SerialNumber = "4215001", IndicatorType = "M4215" };
+
+            using (var form = new IndicatorForm(new[] { port }, false))
+            {
+                form.Show();
+                ((ComboBox)Field(form, "LoadCellComboBox")).SelectedIndex = 0;
+                form.Close();
+            }
+
+            var indicator = Assert.Single(Program.Indicators);
+            Assert.Equal(("4215001", IndicatorTypes.M4215), (indicator.Serial, indicator.Model));
+            Assert.Same(Cell, indicator.Instrument);
+            Assert.Same(indicator, port.Indicator);
+            Assert.Equal("Cell A", port.LoadCell);
+            Assert.Contains("4215001", File.ReadAllText(Program.SavedDataFile));
+        }
+
+        [Fact]
+        public void ShellShowsTheReplyOrThatNoneCame()
+        {
+            Assert.True((Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "").Contains("libptyioctl"), "run through test.sh");
+            var type = IndicatorTypes.M4215;
+            var port = new SuperSerialPort(sim.M4215)
+            {
+                ReadTimeout = 250,
+                WriteTimeout = 250,
+                Parity = Parity.None,
+                StopBits = StopBits.One,
+                DataBits = 8,
+                BaudRate = IndicatorHelpers.GetApplicableBaudRates(type)[0],
+                TerminationCharacter = IndicatorHelpers.GetTerminationCharacter(type),
+                NewLine = IndicatorHelpers.GetTerminationCharacter(type),
+                HelloCommand = IndicatorHelpers.GetHelloCommand(type),
+                GoodbyeCommand = IndicatorHelpers.GetGoodbyeCommand(type),
+                ReadCommand = IndicatorHelpers.GetReadCommand(type),
+                TareCommand = IndicatorHelpers.GetTareCommand(type),
+                IndicatorType = IndicatorHelpers.GetTypeString(type),
+                SerialNumber = "4215001",
+                DataToMatch = IndicatorHelpers.GetDataToMatch(type)
+            };
+
+            using (port)
+            using (var form = new SerialShellForm(port, false))
+            {
+                form.Show();
+                var input = (TextBox)Field(form, "CommandInputTextBox");
+                foreach (var command in new[] { port.ReadCommand, "@255XYZ" })
+                {
+                    input.Text = command;
+                    Raise(form, "CommandInputTextBox_KeyPress", new KeyPressEventArgs((char)13));
+                }
+                var console = ((TextBox)Field(form, "ConsoleDisplayTextBox")).Text;
+                form.Close();
+
+                Assert.Equal($"> {port.ReadCommand}|< 1234.500|> @255XYZ|Timeout or Command not recognized: @255XYZ|",
+                    console.Replace(Environment.NewLine, "|"));
+                Assert.False(port.IsOpen);
+            }
+        }
+
+        [Fact]
+        public void CaptureStoresEachReadBoxReadingInTheSelectedRunCell()
+        {
+            var port = new SuperSerialPort("ttyNone") { SerialNumber = "4215001", IndicatorType = "M4215", ResponseData = 12.5M, Indicator = new MHIndicator { Instrument = Cell } };
+
+            using (var form = new MainForm())
+            {
+                form.Controls.Add(new IndicatorReadBox(port, false, new Font(FontFamily.GenericMonospace, 21.75F, FontStyle.Bold)));
+                form.Show();
+                var grid = (DataGridView)Field(form, "CaptureGrid");
+                grid.Rows.Add("100");
+                grid.CurrentCell = grid.Rows[0].Cells[2];
+
+                Raise(form, "ReadingTimer_Tick", EventArgs.Empty);
+                Raise(form, "CaptureButton_Click", EventArgs.Empty);
+
+                Assert.Equal("25", grid.Rows[0].Cells[2].Value);
+                var captured = Assert.Single((List<SelectedData>)Field(form, "CapturedData"));
+                Assert.Equal(new SelectedData(0, 1, new ReadingDataSet(12.5M, true, false), port), captured);
+            }
+        }
+    }
+}
