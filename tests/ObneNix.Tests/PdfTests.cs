@@ -17,8 +17,8 @@ namespace ObneNix.Tests
 
         public void Dispose() => files.ForEach(File.Delete);
 
-        /// <summary>Writes one Helvetica line per string, top to bottom, and returns the file's path.</summary>
-        private string WritePdf(params string[] lines)
+        /// <summary>A PDF with one Helvetica line per string, top to bottom.</summary>
+        internal static byte[] BuildPdf(params string[] lines)
         {
             var builder = new PdfDocumentBuilder();
             var font = builder.AddStandard14Font(Standard14Font.Helvetica);
@@ -27,8 +27,10 @@ namespace ObneNix.Tests
             {
                 page.AddText(lines[i], 12, new PdfPoint(50, 800 - 16 * i), font);
             }
-            return WriteFile(builder.Build());
+            return builder.Build();
         }
+
+        private string WritePdf(params string[] lines) => WriteFile(BuildPdf(lines));
 
         private string WriteFile(byte[] content)
         {

@@ -65,22 +65,28 @@ namespace ObneNix.Tests
                 "Mono cannot open a pty without LD_PRELOAD=$(stubs/indicators/start-simulators.sh --build)");
         }
 
-        /// <summary>Opens a port configured the way GetIndicatorCOMInfo configures it for this type.</summary>
-        private static SuperSerialPort Open(string path, IndicatorTypes type)
+        /// <summary>A port configured the way GetIndicatorCOMInfo configures it for this type, not opened.</summary>
+        internal static SuperSerialPort Configure(string path, IndicatorTypes type)
         {
             AssertPreloaded();
-            var port = new SuperSerialPort(path)
+            return new SuperSerialPort(path)
             {
                 ReadTimeout = 250,
                 WriteTimeout = 250,
                 BaudRate = IndicatorHelpers.GetApplicableBaudRates(type)[0],
                 NewLine = IndicatorHelpers.GetTerminationCharacter(type),
                 TerminationCharacter = IndicatorHelpers.GetTerminationCharacter(type),
+                HelloCommand = IndicatorHelpers.GetHelloCommand(type),
                 ReadCommand = IndicatorHelpers.GetReadCommand(type),
                 TareCommand = IndicatorHelpers.GetTareCommand(type),
                 DataToMatch = IndicatorHelpers.GetDataToMatch(type),
                 IndicatorType = IndicatorHelpers.GetTypeString(type)
             };
+        }
+
+        private static SuperSerialPort Open(string path, IndicatorTypes type)
+        {
+            var port = Configure(path, type);
             port.Open();
             return port;
         }

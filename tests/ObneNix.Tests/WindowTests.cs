@@ -4,14 +4,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.IO.Ports;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using UglyToad.PdfPig.Core;
-using UglyToad.PdfPig.Fonts.Standard14Fonts;
-using UglyToad.PdfPig.Writer;
 using Xunit;
 using static ObneNix.Data.Enums;
 
@@ -55,17 +51,9 @@ namespace ObneNix.Tests
         {
             var indicator = new MHIndicator { Serial = "IND1", Instrument = Cell };
             Program.Indicators.Add(indicator);
-            var builder = new PdfDocumentBuilder();
-            var font = builder.AddStandard14Font(Standard14Font.Helvetica);
-            var page = builder.AddPage(595, 842);
-            var lines = new[] { "Single Run Calibration Certificate", "Report Number: 98765-01-A", "Tension", "Units: kN", "B0: 0.5", "B1: 1.5" };
-            for (int i = 0; i < lines.Length; i++)
-            {
-                page.AddText(lines[i], 12, new PdfPoint(50, 800 - 16 * i), font);
-            }
             Directory.CreateDirectory(Folder);
             var pdf = Path.Combine(Folder, "certificate.pdf");
-            File.WriteAllBytes(pdf, builder.Build());
+            File.WriteAllBytes(pdf, PdfTests.BuildPdf("Single Run Calibration Certificate", "Report Number: 98765-01-A", "Tension", "Units: kN", "B0: 0.5", "B1: 1.5"));
 
             var context = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
@@ -122,26 +110,8 @@ namespace ObneNix.Tests
         [Fact]
         public void ShellShowsTheReplyOrThatNoneCame()
         {
-            Assert.True((Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "").Contains("libptyioctl"), "run through test.sh");
-            var type = IndicatorTypes.M4215;
-            var port = new SuperSerialPort(sim.M4215)
-            {
-                ReadTimeout = 250,
-                WriteTimeout = 250,
-                Parity = Parity.None,
-                StopBits = StopBits.One,
-                DataBits = 8,
-                BaudRate = IndicatorHelpers.GetApplicableBaudRates(type)[0],
-                TerminationCharacter = IndicatorHelpers.GetTerminationCharacter(type),
-                NewLine = IndicatorHelpers.GetTerminationCharacter(type),
-                HelloCommand = IndicatorHelpers.GetHelloCommand(type),
-                GoodbyeCommand = IndicatorHelpers.GetGoodbyeCommand(type),
-                ReadCommand = IndicatorHelpers.GetReadCommand(type),
-                TareCommand = IndicatorHelpers.GetTareCommand(type),
-                IndicatorType = IndicatorHelpers.GetTypeString(type),
-                SerialNumber = "4215001",
-                DataToMatch = IndicatorHelpers.GetDataToMatch(type)
-            };
+            var port = SerialTests.Configure(sim.M4215, IndicatorTypes.M4215);
+            port.SerialNumber = "4215001";
 
             using (port)
             using (var form = new SerialShellForm(port, false))
