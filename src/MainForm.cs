@@ -211,6 +211,10 @@ namespace ObneNix
 
         private void ShowIndicators()
         {
+            // The shell opens and closes its port itself, so live reading stops and the ports are let go first.
+            ReadingTimer.Stop();
+            StartStopButton.Text = "Start";
+            ClosePorts();
             using (var indicatorForm = new IndicatorForm(Ports, UseDarkMode))
             {
                 indicatorForm.ShowDialog(this);
@@ -229,8 +233,8 @@ namespace ObneNix
         }
 
         /// <summary>
-        /// Drops the read boxes whose indicator lost its load cell and adds one, with its port
-        /// opened, for each port whose indicator has a load cell and no box yet.
+        /// Drops the read boxes whose indicator lost its load cell, opens the port of each indicator
+        /// with a load cell and adds a box for each such port that has none yet.
         /// </summary>
         private void RefreshReadBoxes()
         {
@@ -239,11 +243,15 @@ namespace ObneNix
                 readBox.Dispose();
             }
 
-            foreach (var port in Ports.Where(port => port.Indicator?.Instrument != null && ReadBoxes.All(box => box.localIndicator != port)))
+            foreach (var port in Ports.Where(port => port.Indicator?.Instrument != null))
             {
                 if (!port.IsOpen)
                 {
                     port.Open();
+                }
+                if (ReadBoxes.Any(box => box.localIndicator == port))
+                {
+                    continue;
                 }
                 Controls.Add(new IndicatorReadBox(port, UseDarkMode, new Font(FontFamily.GenericMonospace, 21.75F, FontStyle.Bold)));
             }

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
@@ -108,27 +109,66 @@ namespace ObneNix.Tests
         }
 
         [Fact]
-        public void ShellShowsTheReplyOrThatNoneCame()
+        public void ShellOpenedOverTheReadBoxesShowsTheReplyOrThatNoneCameAndTheirPortsReopen()
         {
             var port = SerialTests.Configure(sim.M4215, IndicatorTypes.M4215);
             port.SerialNumber = "4215001";
+            port.Indicator = new MHIndicator { Serial = "4215001", Model = IndicatorTypes.M4215, Instrument = Cell };
+            Program.Indicators.Add(port.Indicator);
+            string console = null;
 
             using (port)
-            using (var form = new SerialShellForm(port, false))
+            using (var form = new MainForm())
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 form.Show();
-                var input = (TextBox)Field(form, "CommandInputTextBox");
-                foreach (var command in new[] { port.ReadCommand, "@255XYZ" })
+                ((List<SuperSerialPort>)Field(form, "Ports")).Add(port);
+                form.GetType().GetMethod("RefreshReadBoxes", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                Assert.True(port.IsOpen);
+                // Plays the user inside the modal windows: opens the shell, types, closes both. The
+                // shell opens from a posted call, as a tick does not come again until it returns.
+                var opened = false;
+                timer.Tick += (sender, e) =>
                 {
-                    input.Text = command;
-                    Raise(form, "CommandInputTextBox_KeyPress", new KeyPressEventArgs((char)13));
-                }
-                var console = ((TextBox)Field(form, "ConsoleDisplayTextBox")).Text;
-                form.Close();
+                    var shell = Application.OpenForms.OfType<SerialShellForm>().FirstOrDefault(f => f.Visible);
+                    var indicators = Application.OpenForms.OfType<IndicatorForm>().Single();
+                    if (shell != null)
+                    {
+                        var input = (TextBox)Field(shell, "CommandInputTextBox");
+                        foreach (var command in new[] { port.ReadCommand, "@255XYZ" })
+                        {
+                            input.Text = command;
+                            Raise(shell, "CommandInputTextBox_KeyPress", new KeyPressEventArgs((char)13));
+                        }
+                        console = ((TextBox)Field(shell, "ConsoleDisplayTextBox")).Text.Replace(Environment.NewLine, "|");
+                        shell.Close();
+                    }
+                    else if (console != null)
+                    {
+                        indicators.Close();
+                    }
+                    else if (!opened)
+                    {
+                        opened = true;
+                        indicators.BeginInvoke(new Action(() =>
+                        {
+                            try
+                            {
+                                Raise(indicators, "OpenShellButton_Click", EventArgs.Empty);
+                            }
+                            catch (TargetInvocationException ex)
+                            {
+                                console = ex.InnerException.Message;
+                            }
+                        }));
+                    }
+                };
+                timer.Start();
+                ((Button)Field(form, "IndicatorsButton")).PerformClick();
+                timer.Stop();
 
-                Assert.Equal($"> {port.ReadCommand}|< 1234.500|> @255XYZ|Timeout or Command not recognized: @255XYZ|",
-                    console.Replace(Environment.NewLine, "|"));
-                Assert.False(port.IsOpen);
+                Assert.Equal($"> {port.ReadCommand}|< 1234.500|> @255XYZ|Timeout or Command not recognized: @255XYZ|", console);
+                Assert.True(port.IsOpen);
             }
         }
 
