@@ -84,21 +84,28 @@ namespace ObneNix.Data
                 var str2 = str1 + ConnectionString + ".";
                  throw new System.UnauthorizedAccessException(str2, ex);
             }
-            reader = command.ExecuteReader();
-            if(reader.Read() == true)
+            try
             {
-                gravityRepository.ID = Convert.ToInt32(reader["ID"]);
-                gravityRepository.Gravity = Convert.ToDouble(reader["Gravity"]);
-                gravityRepository.IsMass = Convert.ToBoolean(reader["IsMass"]);
-                reader.Close();
-                connection.Close();
-                return (gravityRepository);
+                reader = command.ExecuteReader();
+                if(reader.Read() == true)
+                {
+                    gravityRepository.ID = Convert.ToInt32(reader["ID"]);
+                    gravityRepository.Gravity = Convert.ToDouble(reader["Gravity"]);
+                    gravityRepository.IsMass = Convert.ToBoolean(reader["IsMass"]);
+                    reader.Close();
+                    connection.Close();
+                    return (gravityRepository);
+                }
+                else
+                {
+                    reader.Close();
+                    connection.Close();
+                    return (null);
+                }
             }
-            else
+            finally
             {
-                reader.Close();
                 connection.Close();
-                return (null);
             }
         }
 
@@ -153,6 +160,7 @@ namespace ObneNix.Data
             }
             catch(System.Data.SqlServerCe.SqlCeException)
             {
+                connection.Close();
                 return (false);
             }
         }
@@ -180,7 +188,8 @@ namespace ObneNix.Data
             }
 
             // Both static connection strings must be set before the context is created and before
-            // GetGravityRepository runs, because both read them.
+            // GetGravityRepository runs, because both read them. Without row 1 the settings keep
+            // their defaults.
             ConnectionString = GenerateConnectionString(Program.DatabaseLocation);
             EFConnectionString = GenerateEFConnectionString(ConnectionString);
             using(var context = SyreviaProgramDBEntities())
@@ -189,8 +198,8 @@ namespace ObneNix.Data
                 var savedData = new SavedData
                 {
                     IgnoreUnits = Properties.Settings.Default.IgnoreUnits,
-                    UseMass = gravityRepository.IsMass,
-                    GravityCoefficient = (decimal)gravityRepository.Gravity,
+                    UseMass = gravityRepository?.IsMass ?? false,
+                    GravityCoefficient = (decimal?)gravityRepository?.Gravity ?? UnitCoefficient.StandardGravity,
                 };
 
                 // Instruments must be loaded before indicators, because each indicator is linked
@@ -235,8 +244,9 @@ namespace ObneNix.Data
         }
 
         /// <summary>
-        /// A missing row 1 still counts as valid. Only a SqlCeException raised by the gravity query
-        /// makes the database invalid.
+        /// A missing row 1 still counts as valid. Only a failure to open the database, which
+        /// GetGravityRepository rethrows as UnauthorizedAccessException, or a SqlCeException raised
+        /// by the gravity query makes the database invalid.
         /// </summary>
         public static bool IsDatabaseValid()
         {
@@ -245,6 +255,10 @@ namespace ObneNix.Data
                 GetGravityRepository();
             }
             catch(System.Data.SqlServerCe.SqlCeException)
+            {
+                return (false);
+            }
+            catch(System.UnauthorizedAccessException)
             {
                 return (false);
             }

@@ -36,7 +36,28 @@ namespace System.Data.SqlServerCe
         public override ConnectionState State => Inner.State;
         protected override DbProviderFactory DbProviderFactory => SqlCeProviderFactory.Instance;
 
-        public override void Open() => SqlCeException.Wrap(() => { Inner.Open(); return 0; });
+        /// <summary>
+        /// The engine reads the file's header on opening, so a file that holds no database fails
+        /// here and the connection stays closed.
+        /// </summary>
+        public override void Open() => SqlCeException.Wrap(() =>
+        {
+            Inner.Open();
+            try
+            {
+                using(var check = Inner.CreateCommand())
+                {
+                    check.CommandText = "PRAGMA schema_version";
+                    return check.ExecuteScalar();
+                }
+            }
+            catch(SqliteException)
+            {
+                Inner.Close();
+                throw;
+            }
+        });
+
         public override void Close() => Inner.Close();
         public override void ChangeDatabase(string databaseName) => Inner.ChangeDatabase(databaseName);
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) => Inner.BeginTransaction(isolationLevel);

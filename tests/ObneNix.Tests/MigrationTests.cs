@@ -1,4 +1,5 @@
 using ObneNix.Data;
+using ObneNix.Helpers;
 using System;
 using System.Data.SqlServerCe;
 using System.IO;
@@ -42,15 +43,20 @@ namespace ObneNix.Tests
 
         private const string GravityTable = "CREATE TABLE GravityRepository (ID int IDENTITY(1,1) PRIMARY KEY, Gravity float, IsMass bit)";
 
+        private static readonly string[] LegacyTables =
+        {
+            "CREATE TABLE Instruments (InstrumentId int IDENTITY(1,1) PRIMARY KEY, InstrumentName nvarchar(100), InstrumentSN nvarchar(100), Capacity numeric(18,4), ModelNumber nvarchar(100), Manufacturer nvarchar(100))",
+            "CREATE TABLE CoefficientSets (CoefficientSetId int IDENTITY(1,1) PRIMARY KEY, InstrumentId int NOT NULL REFERENCES Instruments (InstrumentId), Mode nvarchar(20), Units nvarchar(20), " +
+            "B0 numeric(28,12), B1 numeric(28,12), B2 numeric(28,12), B3 numeric(28,12), B4 numeric(28,12), B5 numeric(28,12))",
+            "CREATE TABLE Indicators (IndicatorId int IDENTITY(1,1) PRIMARY KEY, IndicatorSerial nvarchar(100), IndicatorLoadCell nvarchar(100))",
+            GravityTable
+        };
+
         [Fact]
         public void LegacyDatabaseIsMigratedOnceIntoTheSettingsFile()
         {
+            Execute(Program.LegacyDatabaseLocation, LegacyTables);
             Execute(Program.LegacyDatabaseLocation,
-                "CREATE TABLE Instruments (InstrumentId int IDENTITY(1,1) PRIMARY KEY, InstrumentName nvarchar(100), InstrumentSN nvarchar(100), Capacity numeric(18,4), ModelNumber nvarchar(100), Manufacturer nvarchar(100))",
-                "CREATE TABLE CoefficientSets (CoefficientSetId int IDENTITY(1,1) PRIMARY KEY, InstrumentId int NOT NULL REFERENCES Instruments (InstrumentId), Mode nvarchar(20), Units nvarchar(20), " +
-                "B0 numeric(28,12), B1 numeric(28,12), B2 numeric(28,12), B3 numeric(28,12), B4 numeric(28,12), B5 numeric(28,12))",
-                "CREATE TABLE Indicators (IndicatorId int IDENTITY(1,1) PRIMARY KEY, IndicatorSerial nvarchar(100), IndicatorLoadCell nvarchar(100))",
-                GravityTable,
                 "INSERT INTO Instruments VALUES (1, 'Cell A', 'S100', 1000, 'M1', 'Acme'), (2, ' ', 'S200', NULL, NULL, NULL)",
                 "INSERT INTO CoefficientSets VALUES (1, 1, 'Compression', 'lbf', 0.1, 2, 0, 0.5, 0, 0), (2, 1, 'Tension', 'kN', 1.5, 0.25, 0, 0, 0, NULL), " +
                 "(3, 2, 'Tension', 'kgf', 3, 0, 0, 0, 0, 0)",
@@ -88,6 +94,19 @@ namespace ObneNix.Tests
         }
 
         [Fact]
+        public void LegacyDatabaseWithoutTheGravityRowMigratesWithTheDefaultGravity()
+        {
+            Execute(Program.LegacyDatabaseLocation, LegacyTables);
+
+            Database.MigrateDatabaseToFile();
+            var saved = new SavedData();
+            saved.LoadData(Program.SavedDataFile);
+
+            Assert.Equal((false, UnitCoefficient.StandardGravity), (saved.UseMass, saved.GravityCoefficient));
+            Assert.True(File.Exists(Program.DatabaseLocation + ".old"));
+        }
+
+        [Fact]
         public void GravityRowIsInsertedThenUpdated()
         {
             var file = Path.Combine(Folder, "Gravity.sdf");
@@ -112,6 +131,16 @@ namespace ObneNix.Tests
 
             Assert.False(Database.IsDatabaseValid());
             Assert.False(Database.SetGravityRepository(new GravityRepository { Gravity = 9.79 }));
+        }
+
+        [Fact]
+        public void FileThatCannotBeOpenedAsADatabaseIsInvalid()
+        {
+            var file = Path.Combine(Folder, "Other.sdf");
+            File.WriteAllText(file, new string('x', 4096));
+            Database.ConnectionString = Database.GenerateConnectionString(file);
+
+            Assert.False(Database.IsDatabaseValid());
         }
     }
 }
