@@ -27,9 +27,17 @@ namespace ObneNix.ExcelHelpers
             };
 
             // The absolute path is kept so that File.Exists, Save and SaveAs all resolve to the
-            // same file.
-            FilePath = Path.GetFullPath(filePath);
-            OpenWorkbook(FilePath);
+            // same file. Excel is quit again when the workbook can't be opened.
+            try
+            {
+                FilePath = Path.GetFullPath(filePath);
+                OpenWorkbook(FilePath);
+            }
+            catch
+            {
+                QuitApplication();
+                throw;
+            }
         }
 
         private void OpenWorkbook(string filePath)
@@ -90,7 +98,8 @@ namespace ObneNix.ExcelHelpers
                         // GetNamedRange recreates them at their starting cell.
                         sheet.Cells.Clear();
                         // We can't just delete all named ranges on sheet, we only want named ranges related to this data
-                        foreach (Name name in Workbook.Names.Cast<Name>())
+                        // The names are listed first, since a deletion shifts the live collection.
+                        foreach (Name name in Workbook.Names.Cast<Name>().ToList())
                         {
                             try
                             {
@@ -147,11 +156,15 @@ namespace ObneNix.ExcelHelpers
         }
 
         /// <summary>
-        /// Quits Excel without saving. Call SaveWorkbook first to keep any changes.
+        /// Closes the workbook and quits Excel without saving. Call SaveWorkbook first to keep any
+        /// changes. Collecting afterwards releases the COM objects, so the Excel process can end.
         /// </summary>
         public void Dispose()
         {
+            Workbook?.Close(false);
             QuitApplication();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
     }
 }

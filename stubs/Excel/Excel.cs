@@ -75,6 +75,15 @@ namespace Microsoft.Office.Interop.Excel
 
         public void Save() => Book.Save();
 
+        public void Close(object SaveChanges)
+        {
+            if (SaveChanges is true)
+            {
+                Book.Save();
+            }
+            Book.Dispose();
+        }
+
         public void SaveAs(object Filename, object FileFormat, object Password, object WriteResPassword, object ReadOnlyRecommended, object CreateBackup, XlSaveAsAccessMode AccessMode, object ConflictResolution, object AddToMru, object TextCodepage, object TextVisualLayout, object Local)
         {
             Book.SaveAs((string)Filename);
