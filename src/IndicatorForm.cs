@@ -214,6 +214,7 @@ namespace ObneNix
 
             SerialShellForm shellForm = new SerialShellForm(SelectedDevice?.Port, Theme == MetroThemeStyle.Dark);
             _ = shellForm.ShowDialog(this);
+            shellForm.Dispose();
         }
 
         private void UpdateControls()

@@ -179,14 +179,20 @@ public class IndicatorReadBox : UserControl
     private void TareButton_Click(object sender, EventArgs e)
     {
         // A tare is only sent while live reading is running. The timer is stopped for the tare and
-        // then started again.
+        // then started again, even when the tare fails.
         if (!MainForm.ReadingTimer.Enabled)
         {
             return;
         }
         MainForm.ReadingTimer.Enabled = false;
-        ComHelpers.Tare(localIndicator, ((MainForm)FindForm()).ResetValues);
-        MainForm.ReadingTimer.Enabled = true;
+        try
+        {
+            ComHelpers.Tare(localIndicator, ((MainForm)FindForm()).ResetValues);
+        }
+        finally
+        {
+            MainForm.ReadingTimer.Enabled = true;
+        }
     }
 
     private void LoadDirectionButton_Click(object sender, EventArgs e)

@@ -48,31 +48,32 @@ namespace ObneNix
             e.Handled = true;
             ConsoleDisplayTextBox.AppendText("> " + CommandInputTextBox.Text + Environment.NewLine);
             IEnumerator<string> enumerator = Enumerable.Empty<string>().GetEnumerator();
-            Indicator.WriteLine(CommandInputTextBox.Text);
-            // Input stays locked while the reply is read on the UI thread.
-            CommandInputTextBox.ReadOnly = true;
-
+            // The lines are read lazily by MoveNext, so the try covers the write and every read.
             try
             {
+                Indicator.WriteLine(CommandInputTextBox.Text);
+                // Input stays locked while the reply is read on the UI thread.
+                CommandInputTextBox.ReadOnly = true;
+
                 enumerator = GetAllLinesFromMeter().GetEnumerator();
+
+                // No line before the first timeout means no reply, and leftover input is discarded.
+                if (enumerator.MoveNext())
+                {
+                    do
+                    {
+                        ConsoleDisplayTextBox.AppendText("< " + enumerator.Current + Environment.NewLine);
+                    } while (enumerator.MoveNext());
+                }
+                else
+                {
+                    ConsoleDisplayTextBox.AppendText("Timeout or Command not recognized: " + CommandInputTextBox.Text + Environment.NewLine);
+                    Indicator.DiscardInBuffer();
+                }
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Error: " + ex.Message);
-            }
-
-            // No line before the first timeout means no reply, and leftover input is discarded.
-            if (enumerator.MoveNext())
-            {
-                do
-                {
-                    ConsoleDisplayTextBox.AppendText("< " + enumerator.Current + Environment.NewLine);
-                } while (enumerator.MoveNext());
-            }
-            else
-            {
-                ConsoleDisplayTextBox.AppendText("Timeout or Command not recognized: " + CommandInputTextBox.Text + Environment.NewLine);
-                Indicator.DiscardInBuffer();
             }
 
             CommandInputTextBox.ReadOnly = false;
@@ -81,7 +82,14 @@ namespace ObneNix
 
         private void SerialShellForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Indicator.WriteLine(Indicator.GoodbyeCommand);
+            // An unplugged indicator gets no goodbye; its port is released all the same.
+            try
+            {
+                Indicator.WriteLine(Indicator.GoodbyeCommand);
+            }
+            catch
+            {
+            }
             Indicator.DataReceived += ComHelpers.port_DataReceived;
             Indicator.Close();
         }

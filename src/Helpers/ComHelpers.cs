@@ -116,7 +116,8 @@ namespace ObneNix.Helpers
                                 port.ErrorReceived += port_ErrorReceived;
 
                                 port.WriteLine(port.GoodbyeCommand);
-                                found_ports.Add(port);
+                                // Ports are probed in parallel, so the shared list is locked.
+                                lock (found_ports) found_ports.Add(port);
 
                                 break;
 
@@ -263,26 +264,32 @@ namespace ObneNix.Helpers
             if (!indicator.IsOpen) return;
 
             // Detached so the synchronous reads here and in func get the replies instead of the
-            // handler.
+            // handler. It is attached again even when the indicator doesn't answer.
             indicator.DataReceived -= port_DataReceived;
-            indicator.DiscardOutBuffer();
-
-            // For DSC, the reply to the tare command is sent back in a set command.
-            if (indicator.IndicatorType == "DSC")
+            try
             {
-                indicator.WriteLine(indicator.TareCommand);
-                string tareReading = indicator.ReadLine();
-                indicator.WriteLine("!001:SZ=" + tareReading);
+                indicator.DiscardOutBuffer();
+
+                // For DSC, the reply to the tare command is sent back in a set command.
+                if (indicator.IndicatorType == "DSC")
+                {
+                    indicator.WriteLine(indicator.TareCommand);
+                    string tareReading = indicator.ReadLine();
+                    indicator.WriteLine("!001:SZ=" + tareReading);
+                }
+                else
+                {
+                    indicator.WriteLine(indicator.TareCommand);
+                }
+
+                if(func != null) func.Invoke();
+
+                indicator.DiscardInBuffer();
             }
-            else
+            finally
             {
-                indicator.WriteLine(indicator.TareCommand);
+                indicator.DataReceived += port_DataReceived;
             }
-
-            if(func != null) func.Invoke();
-
-            indicator.DiscardInBuffer();
-            indicator.DataReceived += port_DataReceived;
         }
     }
 }

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
+using System.Reflection;
 using ObneNix.Helpers;
 using Xunit;
 using static ObneNix.Data.Enums;
@@ -84,6 +87,14 @@ namespace ObneNix.Tests
             };
         }
 
+        /// <summary>The names of the handlers attached to DataReceived, read from Mono's SerialPort.</summary>
+        internal static IEnumerable<string> DataHandlers(SerialPort port)
+        {
+            var key = typeof(SerialPort).GetField("data_received", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(port);
+            var events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(port);
+            return events[key]?.GetInvocationList().Select(handler => handler.Method.Name) ?? Enumerable.Empty<string>();
+        }
+
         private static SuperSerialPort Open(string path, IndicatorTypes type)
         {
             var port = Configure(path, type);
@@ -139,6 +150,19 @@ namespace ObneNix.Tests
 
                 port.WriteLine(port.ReadCommand);
                 Assert.Equal("0.000", port.ReadLine());
+            }
+        }
+
+        [Fact]
+        public void DscTareWithoutAnswerThrowsAndReattachesTheReadingHandler()
+        {
+            using (var port = Open(sim.Silent, IndicatorTypes.DSC))
+            {
+                port.DataReceived += ComHelpers.port_DataReceived;
+
+                Assert.Throws<TimeoutException>(() => ComHelpers.Tare(port));
+
+                Assert.Equal(new[] { "port_DataReceived" }, DataHandlers(port));
             }
         }
 
