@@ -103,6 +103,7 @@ namespace ObneNix
 				await PDFImportCompletionSource.Task;
 
 				Close();
+				return;
 			}
 
 			if (InstrumentErrorProvider.HasError())
@@ -431,7 +432,7 @@ namespace ObneNix
 					await HandleMultipleFileDrops(filePaths, PDFImportCancelTokenSource.Token);
 				}
 			}
-			catch (PDFExtractionException e)
+			catch (Exception e)
 			{
 				// This is a rough estimate of how to display the full message of the exception.
 				// With standard dialog rules per line, 70 is the minimum height of the dialog, we need
@@ -448,8 +449,8 @@ namespace ObneNix
 				}
 			}
 
-			// Marks the import finished so that closing and later drops no longer prompt. Only
-			// PDFExtractionException is caught here.
+			// Marks the import finished so that closing and later drops no longer prompt. Every
+			// failure is caught above, a certificate matching two instruments included.
 			PDFImportCompletionSource.TrySetResult(null);
 		}
 

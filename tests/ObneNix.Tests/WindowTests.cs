@@ -47,11 +47,25 @@ namespace ObneNix.Tests
         private static void Raise(object form, string handler, EventArgs e) =>
             form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, e });
 
-        [Fact]
-        public void DroppedCertificateBecomesALoadCellAndDeletedCellsLeaveTheirIndicators()
+        /// <summary>Closes each message box as it comes up and keeps its text.</summary>
+        private static System.Windows.Forms.Timer MessageBoxCloser(List<string> shown)
         {
-            var indicator = new MHIndicator { Serial = "IND1", Instrument = Cell };
-            Program.Indicators.Add(indicator);
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown.Add((string)Field(box, "msgbox_text"));
+                    box.Close();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>Drops a single run certificate for 98765 on the load cells window and returns its import once done.</summary>
+        private Task ImportInTheLoadCellsWindow(Action<InstrumentForm> beforeDrop)
+        {
             Directory.CreateDirectory(Folder);
             var pdf = Path.Combine(Folder, "certificate.pdf");
             File.WriteAllBytes(pdf, PdfTests.BuildPdf("Single Run Calibration Certificate", "Report Number: 98765-01-A", "Tension", "Units: kN", "B0: 0.5", "B1: 1.5"));
@@ -63,7 +77,7 @@ namespace ObneNix.Tests
                 using (var form = new InstrumentForm(false))
                 {
                     form.Show();
-                    Raise(form, "DeleteButton_Click", EventArgs.Empty);
+                    beforeDrop(form);
                     var data = new DataObject(DataFormats.FileDrop, new[] { pdf });
                     Raise(form, "Certificate_DragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
                     var import = ((TaskCompletionSource<object>)Field(form, "PDFImportCompletionSource")).Task;
@@ -73,12 +87,22 @@ namespace ObneNix.Tests
                         Thread.Sleep(10);
                     }
                     form.Close();
+                    return import;
                 }
             }
             finally
             {
                 SynchronizationContext.SetSynchronizationContext(context);
             }
+        }
+
+        [Fact]
+        public void DroppedCertificateBecomesALoadCellAndDeletedCellsLeaveTheirIndicators()
+        {
+            var indicator = new MHIndicator { Serial = "IND1", Instrument = Cell };
+            Program.Indicators.Add(indicator);
+
+            ImportInTheLoadCellsWindow(form => Raise(form, "DeleteButton_Click", EventArgs.Empty));
 
             var imported = Assert.Single(Program.Instruments);
             Assert.Equal(("98765-01-A", "98765"), (imported.Name, imported.Serial));
@@ -86,6 +110,25 @@ namespace ObneNix.Tests
             Assert.Empty(imported.NegativeCoefficients);
             Assert.Equal(new[] { 0.5M, 1.5M }, imported.PositiveCoefficients);
             Assert.Null(indicator.Instrument);
+        }
+
+        [Fact]
+        public void CertificateMatchingTwoLoadCellsIsReportedAndEndsTheImport()
+        {
+            var twins = Enumerable.Range(1, 2).Select(i => new MHInstrument { Name = $"Twin {i}", Serial = "98765", NegativeCoefficients = new List<decimal>(), PositiveCoefficients = new List<decimal>() }).ToList();
+            Program.Instruments.AddRange(twins);
+            var shown = new List<string>();
+
+            Task import;
+            using (MessageBoxCloser(shown))
+            {
+                import = ImportInTheLoadCellsWindow(form => { });
+            }
+
+            Assert.True(import.IsCompleted);
+            Assert.Contains("more than one", Assert.Single(shown));
+            Assert.Equal(new[] { Cell }.Concat(twins), Program.Instruments);
+            Assert.All(twins, twin => Assert.Empty(twin.PositiveCoefficients));
         }
 
         [Fact]
@@ -169,6 +212,29 @@ namespace ObneNix.Tests
 
                 Assert.Equal($"> {port.ReadCommand}|< 1234.500|> @255XYZ|Timeout or Command not recognized: @255XYZ|", console);
                 Assert.True(port.IsOpen);
+            }
+        }
+
+        [Fact]
+        public void ShellOnAnUnpluggedIndicatorShowsTheErrorUnlocksAndReleasesThePortOnClose()
+        {
+            var own = new SimulatorFixture();
+            var shown = new List<string>();
+            using (var port = SerialTests.Configure(own.M4215, IndicatorTypes.M4215))
+            using (var shell = new SerialShellForm(port, false))
+            using (MessageBoxCloser(shown))
+            {
+                shell.Show();
+                own.Dispose();
+                var input = (TextBox)Field(shell, "CommandInputTextBox");
+                input.Text = port.ReadCommand;
+                Raise(shell, "CommandInputTextBox_KeyPress", new KeyPressEventArgs((char)13));
+                Assert.False(input.ReadOnly);
+                shell.Close();
+
+                Assert.StartsWith("Error: ", Assert.Single(shown));
+                Assert.False(port.IsOpen);
+                Assert.Equal(new[] { "port_DataReceived" }, SerialTests.DataHandlers(port));
             }
         }
 
