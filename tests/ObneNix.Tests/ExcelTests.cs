@@ -34,8 +34,9 @@ namespace ObneNix.Tests
             };
         }
 
-        // A100 is seen from the start, B200 only from point 1 and not in its run 2; point 2 has
-        // one run only; a fourth target adds a point with no readings at all.
+        // A100 is seen from the start but not in point 1's run 2, where B200's reading is left
+        // out; B200 only from point 1; point 2 has one run only; a fourth target adds a point with
+        // no readings at all.
         private static (SuperSerialPort a, SuperSerialPort b, ExcelInput input) Input()
         {
             var a = Port("COM91", "A100", new List<decimal> { 0m, 3m }, new List<decimal> { 0.5m, 2m }, Units.Pounds);
@@ -50,7 +51,7 @@ namespace ObneNix.Tests
                 new List<Dictionary<SuperSerialPort, ReadingDataSet>>
                 {
                     new Dictionary<SuperSerialPort, ReadingDataSet> { [a] = new ReadingDataSet(20m, true, false), [b] = new ReadingDataSet(21m, false, false) },
-                    new Dictionary<SuperSerialPort, ReadingDataSet> { [a] = new ReadingDataSet(22m, true, false) },
+                    new Dictionary<SuperSerialPort, ReadingDataSet> { [b] = new ReadingDataSet(23m, false, false) },
                 },
                 new List<Dictionary<SuperSerialPort, ReadingDataSet>>
                 {
@@ -74,9 +75,9 @@ namespace ObneNix.Tests
 
             // B200 first appears at point 1, so point 0 is back-filled with nulls.
             Assert.Equal(new ReadingDataSet?[] { null, null }, input.CapturedPorts[b][0]);
-            Assert.Equal(new ReadingDataSet?[] { new ReadingDataSet(21m, false, false), null }, input.CapturedPorts[b][1]);
-            // The missing second run and the point with no readings are null.
-            Assert.Equal(new ReadingDataSet?[] { new ReadingDataSet(20m, true, false), new ReadingDataSet(22m, true, false) }, input.CapturedPorts[a][1]);
+            Assert.Equal(new ReadingDataSet?[] { new ReadingDataSet(21m, false, false), new ReadingDataSet(23m, false, false) }, input.CapturedPorts[b][1]);
+            // The missed run, the missing second run and the point with no readings are null.
+            Assert.Equal(new ReadingDataSet?[] { new ReadingDataSet(20m, true, false), null }, input.CapturedPorts[a][1]);
             Assert.Equal(new ReadingDataSet?[] { new ReadingDataSet(30m, true, true), null }, input.CapturedPorts[a][2]);
             Assert.Equal(new ReadingDataSet?[] { null, null }, input.CapturedPorts[a][3]);
         }
@@ -116,7 +117,7 @@ namespace ObneNix.Tests
 
                     var a100 = book.Worksheet("Data A100");
                     Assert.Equal(20, a100.Cell("F5").GetDouble());
-                    Assert.Equal(22, a100.Cell("G5").GetDouble());
+                    Assert.True(a100.Cell("G5").IsEmpty());
                     // A negative reading uses NEG_ and needs no unit conversion (Pounds to Pounds).
                     Assert.Equal("ROUND((INDEX(NEG_A100, 1) + INDEX(NEG_A100, 2) * INDEX(RAW_A100, 3, 1)^1) / Resolution, 0) * Resolution", a100.Cell("J6").FormulaA1);
                     // B200 is calibrated in Newtons, so its formula converts to Pounds.
@@ -130,6 +131,9 @@ namespace ObneNix.Tests
                     Assert.Equal("INDEX(CALC_A100, 3, 1) + INDEX(CALC_B200, 3, 1)", calculated.Cell("F6").FormulaA1);
                     Assert.Equal(new[] { "Target", "Total", "A100", "B200" }, calculated.Range("E3:H3").Cells().Select(cell => cell.GetString()));
                     Assert.Contains(calculated.Tables, table => table.Name == "Run1Table");
+                    // A reading left out is greyed in its own column, also after a missed one.
+                    string Grey(string cell) => calculated.Cell(cell).Style.Font.FontColor == XLColor.Gray ? cell : null;
+                    Assert.Equal(new[] { "H5", "H12" }, new[] { "G5", "H5", "G12", "H12" }.Select(Grey).Where(cell => cell != null));
                 }
             }
             finally
