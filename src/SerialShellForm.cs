@@ -47,7 +47,6 @@ namespace ObneNix
 
             e.Handled = true;
             ConsoleDisplayTextBox.AppendText("> " + CommandInputTextBox.Text + Environment.NewLine);
-            IEnumerator<string> enumerator = Enumerable.Empty<string>().GetEnumerator();
             // The lines are read lazily by MoveNext, so the try covers the write and every read.
             try
             {
@@ -55,7 +54,7 @@ namespace ObneNix
                 // Input stays locked while the reply is read on the UI thread.
                 CommandInputTextBox.ReadOnly = true;
 
-                enumerator = GetAllLinesFromMeter().GetEnumerator();
+                IEnumerator<string> enumerator = GetAllLinesFromMeter().GetEnumerator();
 
                 // No line before the first timeout means no reply, and leftover input is discarded.
                 if (enumerator.MoveNext())
