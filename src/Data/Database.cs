@@ -40,9 +40,7 @@ namespace ObneNix.Data
         /// </summary>
         public static string GenerateEFConnectionString(string connectionString)
         {
-            EntityConnectionStringBuilder efBuilder;
-
-            efBuilder = new EntityConnectionStringBuilder
+            var efBuilder = new EntityConnectionStringBuilder
             {
                 Provider = "System.Data.SqlServerCe.4.0",
                 Metadata = "res://*/ProgramDatabase.csdl|res://*/ProgramDatabase.ssdl|res://*/ProgramDatabase.msl",
@@ -79,10 +77,8 @@ namespace ObneNix.Data
             }
             catch(System.Data.SqlServerCe.SqlCeException ex)
             {
-                const string str1 = "Unable to open the database. This may be due to restricted access for this user." +
-                                    "Please check file permissions for ";
-                var str2 = str1 + ConnectionString + ".";
-                 throw new System.UnauthorizedAccessException(str2, ex);
+                throw new System.UnauthorizedAccessException("Unable to open the database. This may be due to restricted access for this user." +
+                                                              "Please check file permissions for " + ConnectionString + ".", ex);
             }
             try
             {
