@@ -60,21 +60,21 @@ namespace ObneNix.Helpers
                     {
                         case IndicatorTypes.DSC:
                             port.WriteLine("!001:SERH?");
-                            if (!long.TryParse(port.ReadLine(), out long h))
+                            if (!long.TryParse(port.ReadLine(), out long high))
                             {
                                 return string.Empty;
                             }
                             // The DSC hello command is this same SERH query, so GetHelloCommand
                             // and this sequence must stay in step.
                             port.WriteLine("!001:SERL?");
-                            if (!long.TryParse(port.ReadLine(), out long l))
+                            if (!long.TryParse(port.ReadLine(), out long low))
                             {
                                 return string.Empty;
                             }
                             // The DSC serial comes back as two halves, each multiplied into place
                             // with 65536 as the high word; for example, H = 2 and L = 5 give 2 *
                             // 65536 + 5 = 131077.
-                            return ((h * 65536) + l).ToString();
+                            return ((high * 65536) + low).ToString();
                         case IndicatorTypes.Interface9840:
                         case IndicatorTypes.M4215:
                         case IndicatorTypes.ESL4215:
@@ -82,22 +82,22 @@ namespace ObneNix.Helpers
                             return GetSerial(type, port.ReadLine());
                         case IndicatorTypes.HADI:
                             port.WriteLine(GetHelloCommand(type));
-                            var val = port.ReadLine();
+                            var hadiReply = port.ReadLine();
                             // A HADI reply must start with "S:"; the prefix is dropped, and any
                             // other reply yields null.
-                            return val.StartsWith("S:") ? val.Substring(2, val.Length - 2) : null;
+                            return hadiReply.StartsWith("S:") ? hadiReply.Substring(2, hadiReply.Length - 2) : null;
                         case IndicatorTypes.G501F:
                             port.WriteLine("S");
-                            var res = port.ReadLine();
+                            var g501fSerial = port.ReadLine();
                             // A G501F reply is kept whole only when it starts with the expected
                             // prefix; anything else yields null.
-                            return res.StartsWith("7E230250") ? res : null;
+                            return g501fSerial.StartsWith("7E230250") ? g501fSerial : null;
                         case IndicatorTypes.C705P:
                             port.WriteLine(GetHelloCommand(type));
                             // The C705P serial is the second space-separated token of the reply; a
                             // reply with no space throws and ends in the catch as null.
-                            var ret = port.ReadLine().Split(' ')[1];
-                            return ret.StartsWith("7D210510") ? ret : null;
+                            var c705pSerial = port.ReadLine().Split(' ')[1];
+                            return c705pSerial.StartsWith("7D210510") ? c705pSerial : null;
                         case IndicatorTypes.DMP40:
                             port.WriteLine(GetHelloCommand(type));
                             System.Threading.Thread.Sleep(50);
