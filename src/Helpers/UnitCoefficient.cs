@@ -31,7 +31,7 @@ namespace ObneNix.Helpers
                 case Units.Kilonewtons:
                     return CONVERSION_RATE_TO_NEWTONS * 0.001M;
                 case Units.Kilograms:
-                    return 0.45359237M;
+                    return CONVERSION_RATE_TO_KILOGRAMS;
                 case Units.Grams:
                     return CONVERSION_RATE_TO_KILOGRAMS * 1000M;
                 default:
