@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Vanara.Extensions;
 using static ObneNix.Helpers.UnitCoefficient;
 
 namespace ObneNix.ExcelHelpers
@@ -34,28 +33,21 @@ namespace ObneNix.ExcelHelpers
         /// <param name="input"></param>
         public ExcelOutput(string filePath, ExcelInput input)
         {
-            try
+            using (ExcelApplication excelApp = new ExcelApplication(filePath))
             {
-                using (ExcelApplication excelApp = new ExcelApplication(filePath))
+                // Order matters: the calculated sheet defines the unit, gravity and resolution
+                // names, and each data sheet defines the POS_, NEG_, RAW_ and CALC_ ranges.
+                // WriteCalculations runs last because its formulas index the CALC_ ranges.
+                WriteCalculatedSheet(excelApp, input);
+
+
+                foreach (var port in input.CapturedPorts)
                 {
-                    // Order matters: the calculated sheet defines the unit, gravity and resolution
-                    // names, and each data sheet defines the POS_, NEG_, RAW_ and CALC_ ranges.
-                    // WriteCalculations runs last because its formulas index the CALC_ ranges.
-                    WriteCalculatedSheet(excelApp, input);
-
-
-                    foreach (var port in input.CapturedPorts)
-                    {
-                        WriteDataSheet(excelApp, port, input.TargetValues, input.ToUnits, input.UseMass);
-                    }
-                    WriteCalculations(excelApp, input);
-                    // Saved before the using block disposes the wrapper.
-                    excelApp.SaveWorkbook();
+                    WriteDataSheet(excelApp, port, input.TargetValues, input.ToUnits, input.UseMass);
                 }
-            }
-            catch
-            {
-                throw;
+                WriteCalculations(excelApp, input);
+                // Saved before the using block disposes the wrapper.
+                excelApp.SaveWorkbook();
             }
         }
 
@@ -71,7 +63,7 @@ namespace ObneNix.ExcelHelpers
             Worksheet worksheet = excelApp.GetWorksheet(CALCULATED_SHEET_NAME);
             IEnumerable<string> serialNumbers = input.CapturedPorts.Select(keyValuePair => keyValuePair.Key.Indicator.Instrument.Serial);
             // None is left out because it means "no conversion" in the formulas and has no rate.
-            Units[] units = ((Units[])Enum.GetValues(typeof(Units))).ToTypedArray<Units>().Where(unit => unit != Units.None).ToArray();
+            Units[] units = ((Units[])Enum.GetValues(typeof(Units))).Where(unit => unit != Units.None).ToArray();
             // Offsets past the header row, one row per unit and one blank row.
             string unitConversionHeaderCell = CellOffset(calculatedStartingCell, units.Count() + 2);
             // With mass enabled, the gravity block (header, two rows and a blank row) pushes the
