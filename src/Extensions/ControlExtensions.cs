@@ -18,28 +18,25 @@ namespace ObneNix.Extensions
         public static void BindToEnum<T>(this ComboBox comboBox, Type attribute, string fieldName)
         {
             var fields = typeof(T).GetMembers().OfType<FieldInfo>().Where(p => p.MemberType == MemberTypes.Field).Where(p => p.IsLiteral).ToList();
-            var temp = new Dictionary<string, object>();
+            var valuesByLabel = new Dictionary<string, object>();
 
-            foreach (var forceUnit in fields)
+            foreach (var field in fields)
             {
-                var valueAttribute = forceUnit.GetCustomAttribute(attribute, false);
-                var value = valueAttribute?.GetFieldValue<string>(fieldName) ?? string.Empty;
+                var valueAttribute = field.GetCustomAttribute(attribute, false);
+                var label = valueAttribute?.GetFieldValue<string>(fieldName) ?? string.Empty;
 
-                if (string.IsNullOrWhiteSpace(value))
+                if (string.IsNullOrWhiteSpace(label))
                 {
                     continue;
                 }
-                {
-                    var forceUnitValue = forceUnit.GetValue(null);
-                    // If two fields share a display string, the later field overwrites the
-                    // earlier, so each label appears only once.
-                    temp[value] = forceUnitValue;
-                }
+                // If two fields share a display string, the later field overwrites the earlier, so
+                // each label appears only once.
+                valuesByLabel[label] = field.GetValue(null);
             }
 
             // DataSource is a list of KeyValuePair entries, which is why the members are "Key" and
             // "Value".
-            comboBox.DataSource = temp.ToList();
+            comboBox.DataSource = valuesByLabel.ToList();
             comboBox.DisplayMember = "Key";
             comboBox.ValueMember = "Value";
         }
