@@ -64,7 +64,7 @@ public class IndicatorReadBox : UserControl
             // Skipping unchanged values avoids redrawing the text box on every poll. This panel's
             // Parent must be the MainForm: any other parent throws on the cast, and setting a new
             // value before the panel is added throws because Parent is null.
-            if (!(_CurrentReading == value))
+            if (_CurrentReading != value)
             {
                 _CurrentReading = value;
                 ((MainForm)Parent).UpdateReadingTextBox(ReadingTextBox, value);
@@ -125,7 +125,7 @@ public class IndicatorReadBox : UserControl
         {
             // Zero is always accepted. A non-zero share is ignored while the panel is left out of
             // the sum.
-            if (!(_SumPercent == value) && (IncludeInSummation || !(value != decimal.Zero)))
+            if (_SumPercent != value && (IncludeInSummation || value == decimal.Zero))
             {
                 _SumPercent = value;
                 // The percent format multiplies by 100, so 0.253 shows as "25.3%".

@@ -43,7 +43,7 @@ namespace ObneNix
         private void CommandInputTextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only Enter sends the command.
-            if (e.KeyChar != (char)13) return;
+            if (e.KeyChar != (char)Keys.Enter) return;
 
             e.Handled = true;
             ConsoleDisplayTextBox.AppendText("> " + CommandInputTextBox.Text + Environment.NewLine);
