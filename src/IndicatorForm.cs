@@ -26,7 +26,7 @@ namespace ObneNix
         /// </summary>
         private readonly Dictionary<string, Device> Devices;
 
-        private Device? _SelectedIndicator = default(Device);
+        private Device? _SelectedDevice = default(Device);
         /// <summary>
         /// Every assignment, including null, rewrites all detail boxes through UpdateControls.
         /// </summary>
@@ -34,11 +34,11 @@ namespace ObneNix
         {
             get
             {
-                return _SelectedIndicator;
+                return _SelectedDevice;
             }
             set
             {
-                _SelectedIndicator = value;
+                _SelectedDevice = value;
                 UpdateControls();
             }
         }
