@@ -108,8 +108,7 @@ namespace ObneNix
 
 			if (InstrumentErrorProvider.HasError())
 			{
-				var discardErrors = DiscardErrors();
-				if (!discardErrors)
+				if (!DiscardErrors())
 				{
 					e.Cancel = true;
 					return;
@@ -148,8 +147,7 @@ namespace ObneNix
 
 			if (InstrumentErrorProvider.HasError())
 			{
-				var discardErrors = DiscardErrors();
-				if (!discardErrors)
+				if (!DiscardErrors())
 				{
 					return;
 				}
@@ -163,8 +161,7 @@ namespace ObneNix
 		{
 			if (InstrumentErrorProvider.HasError())
 			{
-				var discardErrors = DiscardErrors();
-				if (!discardErrors)
+				if (!DiscardErrors())
 				{
 					return;
 				}
@@ -199,7 +196,7 @@ namespace ObneNix
 
 			decimal.TryParse(control.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowTrailingSign | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.CurrentCulture, out var value);
 
-			var isCompression = string.IsNullOrWhiteSpace(control.Text);
+			var isBlank = string.IsNullOrWhiteSpace(control.Text);
 
 			var (useNegativeCoefficients, index) = control.Name switch
 			{
@@ -222,7 +219,7 @@ namespace ObneNix
 
 			// A blank box stores zero, which SetAndResizeCoefficients then trims if it is the last
 			// nonzero entry.
-			var setValue = isCompression ? decimal.Zero : value;
+			var setValue = isBlank ? decimal.Zero : value;
 			SetAndResizeCoefficients(coefficients, setValue, index);
 
 			// Re-display only when the form has no error marks at all, since SetControlValues
@@ -471,7 +468,7 @@ namespace ObneNix
 
 			void CreateCoefficients()
 			{
-				var _ = CreateNewLoadCell(reportNumber, negativeUnits, negativeCoefficients, positiveUnits, positiveCoefficients);
+				CreateNewLoadCell(reportNumber, negativeUnits, negativeCoefficients, positiveUnits, positiveCoefficients);
 			}
 
 			void UpdateInstrumentCoefficients(MHInstrument instrumentToUpdate)
@@ -560,7 +557,7 @@ namespace ObneNix
 
 					if (instrument == null)
 					{
-						var _ = CreateNewLoadCell(reportNumber, negativeUnits, negativeCoefficients, positiveUnits, positiveCoefficients);
+						CreateNewLoadCell(reportNumber, negativeUnits, negativeCoefficients, positiveUnits, positiveCoefficients);
 					}
 					else
 					{
