@@ -101,8 +101,8 @@ namespace ObneNix.ExcelHelpers
         {
             var newRangeName = ExcelWorksheetExtensions.SanitizeNamedRange(rangeName);
 
-            var atB1 = new Regex(@"^[a-zA-Z]{1,3}\d+$");
-            if (atB1.Match(newRangeName).Success || newRangeName[0] != '_' && !char.IsLetter(newRangeName[0]))
+            var cellReference = new Regex(@"^[a-zA-Z]{1,3}\d+$");
+            if (cellReference.Match(newRangeName).Success || newRangeName[0] != '_' && !char.IsLetter(newRangeName[0]))
             {
                 throw new ArgumentException($"Named range cannot start with 1-3 letters followed by only numbers. Either a 4th character has to be included, an underscore somewhere in the name, or a name that cannot be construed like a cell name.", nameof(newRangeName));
             }
