@@ -96,11 +96,11 @@ namespace ObneNix.ExcelHelpers
                 string runName = $"Run {runIndex + 1}";
                 // Each run block takes NumberOfPoints + 3 rows: title, headers, the points, and
                 // one blank row.
-                string cellValue = CellOffset(instrumentStartingCell, (runIndex * (input.NumberOfPoints + 3)), 0);
-                excelApp.Workbook.SetDataMergeAndCenter(worksheet, GetExcelCellRange(cellValue, 1, serialNumbers.Count() + 2), runName);
+                string runStartingCell = CellOffset(instrumentStartingCell, (runIndex * (input.NumberOfPoints + 3)), 0);
+                excelApp.Workbook.SetDataMergeAndCenter(worksheet, GetExcelCellRange(runStartingCell, 1, serialNumbers.Count() + 2), runName);
 
                 List<string> serialHeaders = new List<string>() { "Target", "Total" };
-                string excelRange = CellOffset(cellValue, 1);
+                string excelRange = CellOffset(runStartingCell, 1);
                 serialHeaders.AddRange(serialNumbers);
                 excelApp.Workbook.SetDataToRange1D(worksheet, excelRange, serialHeaders);
 
@@ -182,11 +182,11 @@ namespace ObneNix.ExcelHelpers
 
             for (int runIndex = 0; runIndex < calculations.Count; runIndex++)
             {
-                List<List<string>> point = calculations[runIndex];
+                List<List<string>> runCalculations = calculations[runIndex];
                 // The run stride must match the one in WriteCalculatedSheet so each run's formulas
                 // land under its own headers.
-                string cellValue = CellOffset(instrumentStartingCell, (runIndex * (input.NumberOfPoints + 3)), 0);
-                excelApp.Workbook.SetDataToRange2D(worksheet, cellValue, point, $"{RUN_RANGE_NAME_PREFIX}{runIndex + 1}");
+                string runStartingCell = CellOffset(instrumentStartingCell, (runIndex * (input.NumberOfPoints + 3)), 0);
+                excelApp.Workbook.SetDataToRange2D(worksheet, runStartingCell, runCalculations, $"{RUN_RANGE_NAME_PREFIX}{runIndex + 1}");
 
                 for (int rowIndex = 0; rowIndex < includeUnits[runIndex].Count; rowIndex++)
                 {
@@ -196,8 +196,8 @@ namespace ObneNix.ExcelHelpers
                         {
                             // Column offset 1 skips the Total column to reach the instrument's
                             // cell.
-                            string currentCellValue = CellOffset(cellValue, rowIndex, 1 + colIndex);
-                            worksheet.Range[currentCellValue].Font.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Gray);
+                            string currentCell = CellOffset(runStartingCell, rowIndex, 1 + colIndex);
+                            worksheet.Range[currentCell].Font.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Gray);
                         }
                     }
                 }
@@ -205,7 +205,7 @@ namespace ObneNix.ExcelHelpers
                 // Starts one row up and one column left so the table takes in the header row and
                 // the Target column. Its width is Total plus one column per instrument, plus
                 // Target.
-                string excelRange = GetExcelCellRange(CellOffset(cellValue, -1, -1), input.NumberOfPoints + 1, (point.FirstOrDefault()?.Count ?? 0) + 1);
+                string excelRange = GetExcelCellRange(CellOffset(runStartingCell, -1, -1), input.NumberOfPoints + 1, (runCalculations.FirstOrDefault()?.Count ?? 0) + 1);
                 ExcelWorksheetExtensions.CreateTableFromRange(worksheet, excelRange, $"Run{runIndex + 1}{TABLE_NAME_SUFFIX}", "TableStyleMedium7");
             }
             worksheet.Activate();
