@@ -87,13 +87,13 @@ namespace ObneNix.Data
         /// </summary>
         private static void SetReadWriteFilePermissionsForDirectory(string directoryName)
         {
-            var dirInfo = Directory.GetAccessControl(directoryName);
+            var directorySecurity = Directory.GetAccessControl(directoryName);
             // Rules are requested as SecurityIdentifier so they can be compared with this SID;
             // rules returned as account names would never be equal to it.
             var usersSid = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
 
             //All rules that apply to "Users" for the directory
-            var usersRules = dirInfo.GetAccessRules(true, true, usersSid.GetType()).Cast<FileSystemAccessRule>()
+            var usersRules = directorySecurity.GetAccessRules(true, true, usersSid.GetType()).Cast<FileSystemAccessRule>()
                                     .Where(rule => rule.IdentityReference == usersSid);
             //Required permissions for "Users"
             var requiredAccess = FileSystemRights.FullControl;
@@ -112,13 +112,13 @@ namespace ObneNix.Data
 
             // This only changes the in-memory descriptor. Nothing reaches the disk until
             // SetAccessControl below.
-            if(dirInfo.ModifyAccessRule(AccessControlModification.Add, usersAccessRule, out var result) == false)
+            if(directorySecurity.ModifyAccessRule(AccessControlModification.Add, usersAccessRule, out var result) == false)
             {
                 throw new UnauthorizedAccessException("Unable to set full control permissions for \"Users\" for \"" + directoryName + "\" and its children." +
                                                       Environment.NewLine + Environment.NewLine +
                                                       "Please contact your IT professional.");
             }
-            Directory.SetAccessControl(directoryName, dirInfo);
+            Directory.SetAccessControl(directoryName, directorySecurity);
         }
 
         /// <summary>
