@@ -57,7 +57,7 @@ namespace ObneNix.Helpers
 
             // With the default gravity this factor is 1; any other gravity scales every result,
             // including same-unit conversions. A gravity of zero throws DivideByZeroException.
-            decimal coefficient = (UnitConversionRates(Units.Newtons) / UnitConversionRates(Units.Kilograms)) / gravityCoefficient;
+            decimal coefficient = StandardGravity / gravityCoefficient;
             if (fromUnit == toUnit)
                 return coefficient;
             // For pounds to newtons: 4.4482216152605 / 1. For kilograms to newtons:
