@@ -45,54 +45,54 @@ namespace ObneNix.ExcelHelpers
             // empty sequence.
             NumberOfRuns = capturedData.Max(row => row.Count);
 
-            var tempCapturedData = new Dictionary<SuperSerialPort, List<List<ReadingDataSet?>>>();
-            var tempRunData = new List<List<ReadingDataSet?>>();
+            var capturedPorts = new Dictionary<SuperSerialPort, List<List<ReadingDataSet?>>>();
+            var emptyPoints = new List<List<ReadingDataSet?>>();
             for (int point = 0; point < NumberOfPoints; point++)
             {
-                var tempPointData = new List<ReadingDataSet?>();
+                var emptyRuns = new List<ReadingDataSet?>();
 
                 for (int run = 0; run < NumberOfRuns; run++)
                 {
-                    var dict = capturedData.ElementAtOrDefault(point)?.ElementAtOrDefault(run);
+                    var readings = capturedData.ElementAtOrDefault(point)?.ElementAtOrDefault(run);
                     // The ports already seen are taken along with this point and run's ports, so
                     // each of them without a reading here still gets a null slot.
-                    var ports = (dict?.Keys ?? Enumerable.Empty<SuperSerialPort>()).Union(tempCapturedData.Keys).ToList();
+                    var ports = (readings?.Keys ?? Enumerable.Empty<SuperSerialPort>()).Union(capturedPorts.Keys).ToList();
 
                     foreach (var port in ports)
                     {
-                        if (!tempCapturedData.ContainsKey(port))
+                        if (!capturedPorts.ContainsKey(port))
                         {
-                            // tempRunData holds one null row per completed point, so a port first
+                            // emptyPoints holds one null row per completed point, so a port first
                             // seen at point p is back-filled for points 0 to p-1.
-                            tempCapturedData.Add(port, new List<List<ReadingDataSet?>>(tempRunData));
+                            capturedPorts.Add(port, new List<List<ReadingDataSet?>>(emptyPoints));
                         }
 
-                        if (tempCapturedData[port].Count <= point)
+                        if (capturedPorts[port].Count <= point)
                         {
-                            // tempPointData holds one null per earlier run of this point, so a
+                            // emptyRuns holds one null per earlier run of this point, so a
                             // port first seen at run r gets nulls for runs 0 to r-1.
-                            tempCapturedData[port].Add(new List<ReadingDataSet?>(tempPointData));
+                            capturedPorts[port].Add(new List<ReadingDataSet?>(emptyRuns));
                         }
 
-                        if (tempCapturedData[port][point].Count <= run)
+                        if (capturedPorts[port][point].Count <= run)
                         {
-                            tempCapturedData[port][point].Add(null);
+                            capturedPorts[port][point].Add(null);
                         }
 
-                        if (dict?.ContainsKey(port) == true)
+                        if (readings?.ContainsKey(port) == true)
                         {
-                            tempCapturedData[port][point][run] = dict[port];
+                            capturedPorts[port][point][run] = readings[port];
                         }
                     }
 
                     // Grows the null template for the runs of this point that are already done.
-                    tempPointData.Add(null);
+                    emptyRuns.Add(null);
                 }
 
-                tempRunData.Add(tempPointData);
+                emptyPoints.Add(emptyRuns);
             }
 
-            CapturedPorts = tempCapturedData;
+            CapturedPorts = capturedPorts;
         }
     }
 }
